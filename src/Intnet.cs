@@ -6,7 +6,7 @@ namespace QiDian
     public class Intnet
     {
         #region 判断是否断网
-	[DllImport("winInet.dll ")]
+	[DllImport("winInet.dll")]
 	private static extern bool InternetGetConnectedState(ref int dwFlag, int dwReserved);
 	
 	/// <summary>
