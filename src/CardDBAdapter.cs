@@ -60,12 +60,11 @@ namespace QiDian
             {
                 con_open();//打开数据库
                 state = cn.State.ToString();
-                string sql = str;
                 // If the connection is not open the statement is skipped, yet true is still
                 // returned, so true does not prove the statement ran.
                 if (state == "Open")//如果数据库连接打开状态
                 {
-                    sql_cmd = new SQLiteCommand(sql, cn);
+                    sql_cmd = new SQLiteCommand(str, cn);
                     sql_cmd.ExecuteNonQuery();
                     sql_cmd.Dispose();
                 }
