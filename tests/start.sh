@@ -31,7 +31,7 @@ run() {
   done
   kill $pid $(cat "$tmp/svc.pid" 2> /dev/null) 2> /dev/null
   wait $pid
-  rm -f "$tmp/svc.pid"
+  rm -f "$tmp/svc.pid" "$tmp/svc"
   echo "$shown"
 }
 
